@@ -1,0 +1,9 @@
+namespace Misadex.SmartFiltering.Base
+{
+    public enum TokenType
+    {
+        Equals,
+        Range,
+        Calc
+    }
+}
