@@ -19,6 +19,10 @@ namespace Misadex.SmartFiltering.ToSQL
             {
                 return $"({FieldName} = {FormatInput(OriginalInput)})";
             }
+            else if (OriginalInput.StartsWith("<>"))
+            {
+                return $"({FieldName} NOT LIKE '{OriginalInput.Substring(2).Replace("'", "''").Replace('*', '%')}')";
+            }
             else
             {
                 return $"({FieldName} LIKE '{OriginalInput.Replace("'", "''").Replace('*', '%')}')";
