@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using Misadex.SmartFiltering.Base;
 
 namespace Misadex.SmartFiltering.ToSQL
@@ -9,7 +10,7 @@ namespace Misadex.SmartFiltering.ToSQL
         public static string Convert(string input, string fieldName, Type valueType, string tokenSeperator = "|")
         {
             if (string.IsNullOrWhiteSpace(input)) return string.Empty;
-            input = input.Replace(" ", "");
+            input = Regex.Replace(input.Trim(), $@"\s*({Regex.Escape(tokenSeperator)}|\.\.|<>)\s*", "$1");
             var t = new Tokenizer(input, valueType, tokenSeperator);
             var tokens = t.Parse();
 

@@ -19,6 +19,7 @@ namespace Misadex.SmartFiltering.Tests
         [InlineData("12*", "Qty", typeof(int), "|", "((Qty LIKE '12%'))")]
         [InlineData("<>5", "Qty", typeof(int), "|", "((Qty <> 5))")]
         [InlineData("<>O'Br*", "Name", typeof(string), "|", "((Name NOT LIKE 'O''Br%'))")]
+        [InlineData("Van Dyke | Doe", "Name", typeof(string), "|", "((Name = 'Van Dyke') OR (Name = 'Doe'))")]
         [InlineData("1,5..", "Price", typeof(decimal), "|", "((Price >= 1.5))")]
         [InlineData("..2020-12-31", "Day", typeof(DateTime), "|", "((Day <= '2020-12-31 00:00:00'))")]
         [InlineData("a;b", "Name", typeof(string), ";", "((Name = 'a') OR (Name = 'b'))")]
