@@ -10,14 +10,12 @@ namespace Misadex.SmartFiltering.ToSQL
         {
             if (string.IsNullOrWhiteSpace(input)) return string.Empty;
             input = input.Replace(" ", "");
-            var t = new Tokenizer(input, valueType, "|");
-            var tokens = t.Parse();
+            var tokens = new Tokenizer(input, valueType, "|").Parse();
 
             if (!tokens.All((p) => p.TokenType == TokenType.Calc) || tokens.Count() != 1)
                 throw new ArgumentException("Wrong format", "input");
 
-            var cp = new CalculationParser(tokens[0].TokenString, null, valueType);
-            return cp.Parse();
+            return new CalculationParser(tokens[0].TokenString, null, valueType).Parse();
         }
     }
 }

@@ -11,8 +11,7 @@ namespace Misadex.SmartFiltering.ToSQL
         {
             if (string.IsNullOrWhiteSpace(input)) return string.Empty;
             input = Regex.Replace(input.Trim(), $@"\s*({Regex.Escape(tokenSeperator)}|\.\.|<>)\s*", "$1");
-            var t = new Tokenizer(input, valueType, tokenSeperator);
-            var tokens = t.Parse();
+            var tokens = new Tokenizer(input, valueType, tokenSeperator).Parse();
 
             var sql = new List<string>();
 
