@@ -46,7 +46,7 @@ namespace Misadex.SmartFiltering.ToSQL
                 end = rangeMatch.Groups["END"].Value;
             }
 
-            if (hasStart & hasEnd)
+            if (hasStart && hasEnd)
                 return RangeTypes.ClosedRange;
 
             if (hasStart)
